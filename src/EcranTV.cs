@@ -39,7 +39,7 @@ public class EcranTV : MonoBehaviour {
 			Quitter();
 			return;
 		}
-		if (tvEnum == MainScreen.MainScreenEnum.textScreen)
+		if (tvEnum == MainScreen.MainScreenEnum.begin)
 		{
 			SelectNoiseScreen();
 		}

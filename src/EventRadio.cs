@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class EventRadio : EventSlender {
+public class EventRadio : EventTrigger {
 
 	
 	public porteCuisine[] portes;

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LookAtSlenderHead : MonoBehaviour {
+
+	public Transform head;
+	
+	void Update()
+	{
+		transform.LookAt(head);
+	}
+}

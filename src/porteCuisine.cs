@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class porteCuisine : MonoBehaviour {
+
+	public void PlayAnimation()
+	{
+		animation.Play();
+		audio.Play();
+	}
+}
