@@ -61,11 +61,12 @@ public class Porte : MonoBehaviour {
 
 		if(isOpen)
 		{
-			// Only the pursuer closes an open door here; isOpen is left true.
+			// Only the pursuer closes an open door here; it stays shut to him until the player opens it.
 			if(_tag=="Slender")
 			{
 				SlenderClosedIt = true;
 				animation.Play(_animClose.name);
+				isOpen=false;
 			}
 		}
 		else
