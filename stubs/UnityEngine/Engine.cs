@@ -29,6 +29,12 @@ namespace UnityEngine
 			scenes.Add(new KeyValuePair<string, Action>(name, build));
 		}
 
+		/// <summary>The object of that name in the scene: an active one first, then the last made.</summary>
+		public static GameObject Find(string name, GameObject except = null)
+		{
+			return objects.Where(g => g.name == name && g != except).OrderBy(g => g.activeInHierarchy).LastOrDefault();
+		}
+
 		internal static int SceneIndex(string name)
 		{
 			return scenes.FindIndex(s => s.Key == name);

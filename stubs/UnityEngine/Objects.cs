@@ -54,7 +54,8 @@ namespace UnityEngine
 		{
 			this.name = name;
 			activeSelf = true;
-			transform = AddComponent<Transform>();
+			transform = new Transform();
+			Attach(transform);
 			Engine.objects.Add(this);
 		}
 
@@ -76,8 +77,9 @@ namespace UnityEngine
 			GameObject[] tree = Tree().ToArray();
 			bool[] before = tree.Select(g => g.activeInHierarchy).ToArray();
 			activeSelf = value;
-			if (Engine.built)
-				Engine.Print((value ? "on: " : "off: ") + name);
+			if (!Engine.built)
+				return;
+			Engine.Print((value ? "on: " : "off: ") + name);
 			for (int i = 0; i < tree.Length; i++)
 				if (before[i] != tree[i].activeInHierarchy)
 					Engine.Activate(tree[i], !before[i]);
