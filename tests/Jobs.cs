@@ -233,6 +233,7 @@ public class Jobs : Game
 			Assert.False(last.activeSelf);
 			if (i < 3)
 				Assert.Contains("text Help " + (i + 1) + ":", Seen);
+			Assert.Equal(i == 3, master.weakSlender.activeSelf);
 			if (i == 0)
 			{
 				Assert.Equal(3.5f * 1.5f, master.SlenderAgent.speed, 3);
