@@ -241,7 +241,7 @@ public static partial class Host
 		menu.HowToGameObject = Obj("How to play screen", 0, 0, 0, null, false);
 		Text("How to play text", "Find the four pieces of his clothes before he finds you", menu.HowToGameObject);
 		menu.guiBack = Text("Back", "Back", menu.HowToGameObject);
-		menu.TitleGameObject = Text("Title", "Stay in the house", null).gameObject;
+		menu.TitleGameObject = Text("Title", "The house", null).gameObject;
 		menu.playerAnimation = standUp;
 		menu.help = controlsHelp;
 		menu.homeLight = Add<Light>(Obj("Home light", 0, 2.5f, 1));

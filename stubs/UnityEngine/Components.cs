@@ -132,7 +132,6 @@ namespace UnityEngine
 		public void SetFloat(string property, float value) { floats[property] = value; }
 		public float GetFloat(string property) { float v; floats.TryGetValue(property, out v); return v; }
 		public void SetTexture(string property, Texture value) { textures[property] = value; }
-		public Texture GetTexture(string property) { Texture t; textures.TryGetValue(property, out t); return t; }
 	}
 
 	/// <summary>Visible while it is inside an enabled camera's field of view.</summary>
@@ -156,7 +155,6 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Color color = Color.gray;
-		public Texture texture;
 	}
 
 	public class ParticleEmitter : Component
