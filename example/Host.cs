@@ -43,9 +43,12 @@ public static partial class Host
 			Look(line.Substring(line.IndexOf(' ') + 1).Trim());
 			return;
 		}
-		int frames = 1;
-		if (words.Length > 0 && words.Last().StartsWith("x") && int.TryParse(words.Last().Substring(1), out frames))
+		int frames = 1, repeat;
+		if (words.Length > 0 && words.Last().StartsWith("x") && int.TryParse(words.Last().Substring(1), out repeat))
+		{
+			frames = repeat;
 			words = words.Take(words.Length - 1).ToArray();
+		}
 		List<KeyCode> keys = new List<KeyCode>();
 		foreach (string w in words)
 		{

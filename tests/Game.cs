@@ -20,6 +20,7 @@ public abstract class Game : IDisposable
 		Host.Register();
 		Engine.Out = output;
 		Engine.quit = false;
+		Screen.showCursor = true;
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 	}
 
