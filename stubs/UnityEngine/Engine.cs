@@ -19,7 +19,7 @@ namespace UnityEngine
 		static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static int pendingLevel = -1;
 		static Dictionary<GUIText, string> shown = new Dictionary<GUIText, string>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 
 		public static void Print(object line) { Out.WriteLine(line); }
 
@@ -145,7 +145,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Sends a message to every script of the object, as Unity does for triggers, sight and animation events.</summary>
-		public static void SendToObject(GameObject g, string message, object argument = null)
+		internal static void SendToObject(GameObject g, string message, object argument = null)
 		{
 			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray())
 				Send(m, message, argument);
@@ -154,7 +154,7 @@ namespace UnityEngine
 		/// <summary>Finds the method by name on the script's type or its bases, whatever its visibility.</summary>
 		internal static void Send(Component c, string message, object argument = null)
 		{
-			string key = c.GetType().FullName + "." + message;
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(c.GetType(), message);
 			MethodInfo method;
 			if (!methods.TryGetValue(key, out method))
 			{
