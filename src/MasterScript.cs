@@ -143,10 +143,11 @@ public class MasterScript : MonoBehaviour
 
 		foreach(Transform v in teleportations)
 		{
-			float dist = Vector3.Distance(SlenderTransform.position,playerTransform.position);
+			float dist = Vector3.Distance(v.position,playerTransform.position);
 			if( dist < minDist)
 			{
 				vec=v.position;
+				minDist=dist;
 			}
 		}
 

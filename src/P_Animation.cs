@@ -34,6 +34,7 @@ public class P_Animation : Presence
 			{
 				animation.Play();
 				canAnimate=false;
+				activate=false;
 			}
 			else
 				animation.Stop();
