@@ -293,10 +293,7 @@ namespace UnityEngine
 				Vector3 min = c.Min, max = c.Max;
 				for (int axis = 0; axis < 3 && near <= far; axis++)
 				{
-					float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
-					float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
-					float lo = axis == 0 ? min.x : axis == 1 ? min.y : min.z;
-					float hi = axis == 0 ? max.x : axis == 1 ? max.y : max.z;
+					float o = ray.origin[axis], d = ray.direction[axis], lo = min[axis], hi = max[axis];
 					if (System.Math.Abs(d) < 1e-6f)
 					{
 						if (o < lo || o > hi)

@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
 		public static Vector3 operator *(float f, Vector3 a) { return a * f; }
 		public static Vector3 operator /(Vector3 a, float f) { return a * (1 / f); }
+		public float this[int axis] { get { return axis == 0 ? x : axis == 1 ? y : z; } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m < 1e-6f ? zero : this / m; } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
