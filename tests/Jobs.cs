@@ -448,12 +448,12 @@ public class Jobs : Game
 		Assert.Contains("anim: Painting frame plays painting_swing", seen);
 		Assert.Contains("sound: Old radio plays old radio_sound", seen);
 		Assert.Contains("anim: Rocking horse plays rocking", seen);
+		Assert.True(Get<Rigidbody>("Vase").useGravity && Get<Rigidbody>("Book").useGravity && Get<Rigidbody>("Chair").useGravity);
+		Assert.Contains("sound: Vase plays vase_sound", seen);
 		pursuer.transform.position = Vector3.zero;
 		Keys("x2");
 		Assert.True(Get<Animation>("Rocking horse").isPlaying);
 		pursuer.transform.position = new Vector3(30, 0, -30);
-		Assert.True(Get<Rigidbody>("Vase").useGravity && Get<Rigidbody>("Book").useGravity && Get<Rigidbody>("Chair").useGravity);
-		Assert.Contains("sound: Vase plays vase_sound", seen);
 
 		GameObject fuse = Get<RandomFusible>("Fuses").fusibles.First(f => f.gameObject.activeSelf).gameObject;
 		Use(fuse.name);
