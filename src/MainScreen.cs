@@ -61,17 +61,17 @@ public class MainScreen : MonoBehaviour {
 
 		bool enter = false;
 		bool easier = false;
-		bool shit = false;
+		bool harder = false;
 
 		if( Input.GetAxisRaw("Horizontal") > 0 )
 		{
 			if(!inputHorizontal)	
-				easier = true;
+				harder = true;
 		}
 		if( Input.GetAxisRaw("Horizontal") < 0 )
 		{
 			if(!inputHorizontal)	
-				shit = true;
+				easier = true;
 		}
 		if( Input.GetAxisRaw("Vertical") > 0 )
 		{
@@ -86,7 +86,7 @@ public class MainScreen : MonoBehaviour {
 		}
 
 		// Navigation beep plays only if none is playing, so quick presses don't stack sounds.
-		if(verticalUp || verticalDown || shit || easier)
+		if(verticalUp || verticalDown || easier || harder)
 		{
 			if(!audio.isPlaying)
 				audio.Play();
@@ -124,10 +124,10 @@ public class MainScreen : MonoBehaviour {
 			guiBegin.color = selectColor;
 			tv.tvEnum = MainScreenEnum.begin;
 
-			// shit and easier change difficulty
-			if(shit)
+			// easier and harder change difficulty
+			if(easier)
 				difficulty.DecDifficulty();
-			else if (easier)
+			else if (harder)
 				difficulty.IncDifficulty();
 
 			else if(verticalUp)
