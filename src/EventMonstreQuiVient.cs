@@ -20,14 +20,14 @@ public class EventMonstreQuiVient : EventSlender {
 	/// <summary>
 	/// Holds 1 / distanceMinToFade, so the per-frame alpha uses a multiplication.
 	/// </summary>
-	float fuckingOptimisation;
+	float inverseDistanceMinToFade;
 	
 	protected override void Awake()
 	{
 		base.Awake();
 		
 		player = GameObject.FindGameObjectWithTag("Player").transform;
-		fuckingOptimisation = 1f/distanceMinToFade;
+		inverseDistanceMinToFade = 1f/distanceMinToFade;
 	}
 	
 	
@@ -42,8 +42,7 @@ public class EventMonstreQuiVient : EventSlender {
 		{
 			// The alpha rises linearly as the player gets closer. With a fade distance of 5 and a
 			// distance of 4, the alpha is 1 - 4 * 0.2 = 0.2.
-			float value = 1- distance * fuckingOptimisation;
-			rend.material.SetFloat("_Alpha",value);
+			rend.material.SetFloat("_Alpha",1- distance * inverseDistanceMinToFade);
 			
 		}
 		
