@@ -21,7 +21,7 @@ public class Alineaire_intro : MonoBehaviour {
 	public float delay1 = 1f;
 	public float delay2 = 5f;
 	
-	void HelloWorld()
+	void PlayIntro()
 	{
 		foreach (Animation a in anims) {
 			a.Play();
@@ -38,7 +38,7 @@ public class Alineaire_intro : MonoBehaviour {
 		
 		else if (alineaireEnum == AlineaireEtape.secondWait)
 		{
-			CoutTwo();
+			CountTwo();
 		}
 	}
 	
@@ -50,15 +50,15 @@ public class Alineaire_intro : MonoBehaviour {
 		if (delay1 <= 0)
 		{	
 
-			// The state is switched before HelloWorld so the animations and sound start exactly
+			// The state is switched before PlayIntro so the animations and sound start exactly
 			// once.
 			alineaireEnum = AlineaireEtape.secondWait;
-			HelloWorld();
+			PlayIntro();
 		}
 	}
 	
 	
-	void CoutTwo()
+	void CountTwo()
 	{
 		delay2 -= Time.deltaTime;
 		// With an empty nextScene the countdown keeps running but no scene is ever loaded.
