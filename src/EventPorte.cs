@@ -19,9 +19,9 @@ public class EventPorte : EventSlender {
 	/// </summary>
 	public override void DoRandom ()
 	{
-		float ALeatoire = Random.Range(0f,1f);
+		float aleatoire = Random.Range(0f,1f);
 		
-		if (ALeatoire <= RandomRange)
+		if (aleatoire <= RandomRange)
 		SlenderAction();
 		
 		else

@@ -20,9 +20,9 @@ public class EventSilhouette : EventTrigger {
 		if (end)
 		return;
 		
-		float ALeatoire = Random.Range(0f,1f);
+		float aleatoire = Random.Range(0f,1f);
 		
-		if (ALeatoire <= RandomRange)
+		if (aleatoire <= RandomRange)
 		SlenderAction();
 		
 		else

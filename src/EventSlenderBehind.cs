@@ -11,9 +11,9 @@ public class EventSlenderBehind : EventTrigger {
 		if (!canStartEvent)
 		return;
 
-		float ALeatoire = Random.Range(0f,1f);
+		float aleatoire = Random.Range(0f,1f);
 		
-		if (ALeatoire <= RandomRange)
+		if (aleatoire <= RandomRange)
 		SlenderAction();
 		
 		else

@@ -15,9 +15,9 @@ public class EventTeleportSlender  : EventTrigger {
 		if (!canStartEvent)
 		return;
 		
-		float ALeatoire = Random.Range(0f,1f);
+		float aleatoire = Random.Range(0f,1f);
 		
-		if (ALeatoire <= RandomRange)
+		if (aleatoire <= RandomRange)
 		SlenderAction();
 		
 		else
