@@ -19,9 +19,7 @@ public class EventPush : EventTrigger {
 		
 		normFactor = Mathf.Lerp(normFactor,0,Time.deltaTime *lerpSpeed);
 		
-		Vector3 f = randForce * normFactor;
-		
-		control.SetPush(f);
+		control.SetPush(randForce * normFactor);
 		
 		// The force decays toward zero. At a lerpSpeed of 1 and 60 fps, it takes about 138 frames
 		// to fall below 0.1, and then the push is cleared.

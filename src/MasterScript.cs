@@ -112,8 +112,7 @@ public class MasterScript : MonoBehaviour
 	{
 		if(eventChats.Count==0)
 			return;
-		int i = Random.Range(0,eventChats.Count);
-		eventChats[i].SetActive(true);
+		eventChats[Random.Range(0,eventChats.Count)].SetActive(true);
 	}
 
 	/// <summary>
@@ -126,8 +125,7 @@ public class MasterScript : MonoBehaviour
 		if(eventChats.Count==0)
 			return;
 
-		int i = Random.Range(0,eventChats.Count);
-		eventChats[i].SetActive(true);
+		eventChats[Random.Range(0,eventChats.Count)].SetActive(true);
 	}
 
 	void TeleportSlenderBiatch()

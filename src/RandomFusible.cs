@@ -12,8 +12,6 @@ public class RandomFusible : MonoBehaviour {
 	{
 		master = FindObjectOfType(typeof(MasterScript)) as MasterScript;
 
-		int minfusible = master.minFusibles;
-		
 		int listNumber=0;
 		listFusibles = new List<Fusible>();
 		
@@ -24,7 +22,7 @@ public class RandomFusible : MonoBehaviour {
 
 		// Requires at least minFusibles entries in fusibles; each pick is removed so no fuse is
 		// enabled twice.
-		for(int i=0 ; i<minfusible ; i++)
+		for(int i=0 ; i<master.minFusibles ; i++)
 		{
 			listNumber = Random.Range(0,listFusibles.Count);
 			listFusibles[listNumber].gameObject.SetActive(true);
