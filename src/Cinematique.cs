@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The StateN, Final and Restart methods are public with no callers here, so something outside this
-/// class has to invoke them in order.
-/// </summary>
 public class Cinematique : MonoBehaviour {
 	
 	public flashBug bug;
@@ -46,9 +42,6 @@ public class Cinematique : MonoBehaviour {
 	}
 	
 
-	/// <summary>
-	/// Sets alphaTarget to 0 on the fade.
-	/// </summary>
 	public void State0()
 	{
 		fade.enabled = true;

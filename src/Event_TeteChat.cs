@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Both methods are empty.
-/// </summary>
 public class Event_TeteChat : MonoBehaviour {
 
 	

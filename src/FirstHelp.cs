@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Both methods are empty.
-/// </summary>
 public class FirstHelp : MonoBehaviour {
 	
 	void Start () {
