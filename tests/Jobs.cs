@@ -440,7 +440,8 @@ public class Jobs : Game
 	{
 		Begin();
 		GameObject pursuer = Obj("Pursuer");
-		pursuer.transform.position = new Vector3(30, 0, -30);
+		Vector3 amongObjects = new Vector3(30, 0, -30);
+		pursuer.transform.position = amongObjects;
 		pursuer.SetActive(true);
 		Keys("x90");
 		string seen = Seen;
@@ -453,7 +454,7 @@ public class Jobs : Game
 		pursuer.transform.position = Vector3.zero;
 		Keys("x2");
 		Assert.True(Get<Animation>("Rocking horse").isPlaying);
-		pursuer.transform.position = new Vector3(30, 0, -30);
+		pursuer.transform.position = amongObjects;
 
 		GameObject fuse = Get<RandomFusible>("Fuses").fusibles.First(f => f.gameObject.activeSelf).gameObject;
 		Use(fuse.name);
